@@ -39,8 +39,8 @@ public class AchievementsManager
 
     public static int CurrentGold
     {
-        get { return PlayerPrefs.GetInt("PlayerGold", 0); }
-        private set { PlayerPrefs.SetInt("PlayerGold", value); }
+        get { return CharParameters.inst.Money; }
+        private set { CharParameters.inst.Money = value; }
     }
 
     public static int CurrentLvl

@@ -223,9 +223,18 @@ public class CharParameters : MonoBehaviour
              this.level++;
             this.expirencePoints += 5;
             PanelNewLevel.SetActive(true);
-            // The game stays paused until something sets timeScale back.
+            // The game stays paused until ClosePanelNewLevel.
             Time.timeScale = 0;
         }
+    }
+
+    /// <summary>
+    /// Closes PanelNewLevel and lets the game run again; the panel's close button calls it.
+    /// </summary>
+    public void ClosePanelNewLevel()
+    {
+        PanelNewLevel.SetActive(false);
+        Time.timeScale = 1;
     }
 
     void LoadParams()
