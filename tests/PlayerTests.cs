@@ -35,21 +35,25 @@ public class PlayerTests : SceneTest
         player.AddExp(99);
         Assert.Equal(1, player.Level);
         Assert.False(Obj("PanelNewLevel").activeSelf);
-        Host.PressKey(KeyCode.O);
-        scene.Run(1);
+        player.AddExp(1);
         Assert.Equal(2, player.Level);
-        Assert.Equal(5, player.ExpirencePoints);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("2", Obj("Level").GetComponent<Text>().text);
-        Assert.Equal("599/400", Obj("Exp").GetComponent<Text>().text);
-        Assert.Equal(499f / 300, Obj("ExpBar").GetComponent<Image>().fillAmount, 3);
-        var added = Obj("AddedExp").GetComponent<Text>();
-        Assert.True(added.enabled);
-        Assert.Equal("+500", added.text);
-
         Obj("CloseNewLevel").GetComponent<MButton>().Click();
         Assert.False(Obj("PanelNewLevel").activeSelf);
         Assert.Equal(1, Time.timeScale);
+
+        Host.PressKey(KeyCode.O);
+        scene.Run(1);
+        Assert.Equal(3, player.Level);
+        Assert.Equal(10, player.ExpirencePoints);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal("3", Obj("Level").GetComponent<Text>().text);
+        Assert.Equal("600/900", Obj("Exp").GetComponent<Text>().text);
+        Assert.Equal(0.4f, Obj("ExpBar").GetComponent<Image>().fillAmount, 3);
+        var added = Obj("AddedExp").GetComponent<Text>();
+        Assert.True(added.enabled);
+        Assert.Equal("+500", added.text);
+        Obj("CloseNewLevel").GetComponent<MButton>().Click();
         scene.Run(1.1f);
         Assert.False(added.enabled);
     }
@@ -75,7 +79,7 @@ public class PlayerTests : SceneTest
         life.lifes = 100;
         var car = Obj("Car");
         car.transform.position = man.transform.position + new Vector3(0, 0, 3);
-        car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, -4);
+        car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, -5);
         scene.Run(1);
         Assert.Equal(100f, life.lifes);
 
