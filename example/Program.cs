@@ -45,8 +45,8 @@ public static class Program
         var texts = UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled).Select(t => t.text)
             .Concat(UnityEngine.Object.FindObjectsOfType<MLabel>().Where(l => l.enabled).Select(l => l.text));
         var p = scene.player;
-        return string.Format("[{0}] player {1}, level {2}, exp {3}, money {4}, lives {5}, stage {6}",
+        return string.Format("[{0}] player {1}, level {2}, exp {3}, money {4}, lives {5}, stage {6}, game time {7:F1} s",
             string.Join(" | ", texts), p.gameObject.activeSelf ? "on" : "off", p.Level, p.Expirence, p.Money,
-            p.clf.lifes, QuestSystem.inst.progress);
+            p.clf.lifes, QuestSystem.inst.progress, Time.time);
     }
 }
