@@ -42,17 +42,17 @@ namespace UnityEngine
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
 
-            foreach (var b in Behaviours().Where(b => !b.started))
+            foreach (var b in Object.FindObjectsOfType<Behaviour>().Where(b => !b.started))
                 if (Running(b))
                 {
                     b.started = true;
                     Send(b, "Start");
                 }
-            foreach (var b in Behaviours().Where(b => b.started))
+            foreach (var b in Object.FindObjectsOfType<Behaviour>().Where(b => b.started))
                 if (Running(b))
                     Send(b, "FixedUpdate");
             Step();
-            foreach (var b in Behaviours().Where(b => b.started))
+            foreach (var b in Object.FindObjectsOfType<Behaviour>().Where(b => b.started))
                 if (Running(b))
                     Send(b, "Update");
 
@@ -86,11 +86,6 @@ namespace UnityEngine
             Time.time = 0;
             Time.timeScale = 1;
             quit = false;
-        }
-
-        static Behaviour[] Behaviours()
-        {
-            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().ToArray();
         }
 
         static bool Running(Behaviour b)
@@ -132,12 +127,15 @@ namespace UnityEngine
 
         static void Contact(Tuple<BoxCollider, BoxCollider> p, string message, object toFirst, object toSecond)
         {
-            foreach (var b in p.Item1.gameObject.components.OfType<Behaviour>().ToArray())
+            Tell(p.Item1.gameObject, message, toFirst);
+            Tell(p.Item2.gameObject, message, toSecond);
+        }
+
+        static void Tell(GameObject go, string message, object arg)
+        {
+            foreach (var b in go.components.OfType<Behaviour>().ToArray())
                 if (Running(b))
-                    Send(b, message, toFirst);
-            foreach (var b in p.Item2.gameObject.components.OfType<Behaviour>().ToArray())
-                if (Running(b))
-                    Send(b, message, toSecond);
+                    Send(b, message, arg);
         }
 
         static bool Overlap(BoxCollider a, BoxCollider b)
