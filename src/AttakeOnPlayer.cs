@@ -18,9 +18,10 @@ public class AttakeOnPlayer : MonoBehaviour {
 
 		if (clf.lifes <= 0) {
 			Destroy (this);
-            // Destroy is deferred to frame end, so this one is still counted; one left means it
-            // was the last.
-            if (FindObjectsOfType<AttakeOnPlayer>().Length <= 1)
+			enabled = false;
+            // Destroy is deferred to frame end, so a dead one switches itself off; none left on
+            // means this was the last, even when several die in one frame.
+            if (System.Array.FindAll (FindObjectsOfType<AttakeOnPlayer>(), a => a.enabled).Length == 0)
             {
                 // Квест окончен
 

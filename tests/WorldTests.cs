@@ -63,6 +63,14 @@ public class WorldTests : SceneTest
         scene.Run(0.1f);
         Assert.Equal(2, QuestSystem.inst.progress);
         Assert.True(Exists("Cutscene1(Clone)"));
+
+        // Both die in the same frame: the stage is still completed, once.
+        Load();
+        PlayerOn();
+        scene.townspeople[0].GetComponent<CharLife>().SetDamage(1000);
+        scene.townspeople[1].GetComponent<CharLife>().SetDamage(1000);
+        scene.Run(0.1f);
+        Assert.Equal(2, QuestSystem.inst.progress);
     }
 
     [Fact]
