@@ -11,7 +11,7 @@ using Random = UnityEngine.Random;
 public class AIChar : MonoBehaviour
 {
     public ThirdPersonCharacter character { get; private set; }
-    private float t1 = 0f;
+    private float interval_timer = 0f;
 
     private Vector3 target_pos;
 
@@ -37,7 +37,7 @@ public class AIChar : MonoBehaviour
         target_pos = Vector3.zero;
         // A random phase staggers the once-per-interval decisions, so many AI characters don't all
         // run them on the same frame.
-        t1 = interval * Random.value;
+        interval_timer = interval * Random.value;
     }
 
     public void SetAttakedTarged(Transform t)
@@ -49,7 +49,7 @@ public class AIChar : MonoBehaviour
     public void FigthingOn()
     {
         fighting_mode_ai = true;
-        t1 = interval * Random.value;
+        interval_timer = interval * Random.value;
         speed = 1f;
     }
 
@@ -90,17 +90,17 @@ public class AIChar : MonoBehaviour
         // as none.
         if (target_pos!= Vector3.zero)
         {
-            var dd = target_pos - transform.position;
-            dd.y = 0;
+            var to_target = target_pos - transform.position;
+            to_target.y = 0;
             
             // Within 1.5 units it moves at a quarter of its speed.
-            if (dd.magnitude < 1.5f)
+            if (to_target.magnitude < 1.5f)
             {
-                character.Move(dd.normalized * speed/4f, false, false);
+                character.Move(to_target.normalized * speed/4f, false, false);
             }
             else
             {
-                character.Move(dd.normalized * speed, false, false);
+                character.Move(to_target.normalized * speed, false, false);
             }
         }
         else
@@ -110,10 +110,10 @@ public class AIChar : MonoBehaviour
         }
 
         // Everything below runs once per interval (1 s), not every frame.
-        t1 += Time.deltaTime;
-        if (t1 < interval)
+        interval_timer += Time.deltaTime;
+        if (interval_timer < interval)
             return;
-        t1 = 0;
+        interval_timer = 0;
 
 
         if (fighting_mode_ai)

@@ -23,23 +23,23 @@ public class CharLife : MonoBehaviour
 
         foreach (var item in c.contacts)
         {
-            float sp = 0;
+            float damage = 0;
 
             if (item.otherCollider.transform.root.GetComponent<Rigidbody>())
             {
                 // With a Rigidbody on the other root, damage is its speed × mass / 1000, so 10 m/s
                 // at 1000 kg gives 10. Otherwise it is this body's speed / 2, so 12 m/s gives 6.
                 // Only values above 5 apply.
-                sp = item.otherCollider.transform.root.GetComponent<Rigidbody>().velocity.magnitude *
+                damage = item.otherCollider.transform.root.GetComponent<Rigidbody>().velocity.magnitude *
                      item.otherCollider.transform.root.GetComponent<Rigidbody>().mass / 1000;
             }
             else
             {
-                sp = GetComponent<Rigidbody>().velocity.magnitude / 2;
+                damage = GetComponent<Rigidbody>().velocity.magnitude / 2;
             }
-            if (sp > 5)
+            if (damage > 5)
             {
-                SetDamage(sp);
+                SetDamage(damage);
             }
 
             return;
