@@ -156,7 +156,7 @@ public class AchievementsManager
         CharParameters.inst.Money += count;
     }
 
-    public static void AddAchievement() //Добавляетable ачивку в список
+    public static void AddAchievement() //Добавляет ачивку в список
     {        
         achs.Add(new Achievement()); //создаем новую ачивку и добавляем ее в лист
     }
