@@ -82,7 +82,7 @@ public class Achievement
     public int xpBMod;
     public int xpCMod;
     public int xpZMod;
-    //rewards and progresses моды for achievement calculating method 0
+    //rewards and progresses mods for achievement calculating method 0
     public List<AchievementLevel> achLevels = new List<AchievementLevel>(1);
 
     //achievement calculating method 1
